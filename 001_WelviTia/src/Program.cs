@@ -36,16 +36,16 @@ namespace WelviTia
             {
                 sDOSFilePath = args[0];
                 sAzureFilePath = args[1];
-                // Only the exact string "1" enables overwrite; the destination is deleted before
-                // the source is checked, so a missing source still loses the old destination.
-                if (string.Compare(args[2], "1") == 0 && File.Exists(sAzureFilePath))
-                {
-                    File.Delete(sAzureFilePath);
-                }
                 if (!File.Exists(sDOSFilePath))
                 {
                     Environment.Exit(-11);
                     return -11;
+                }
+                // Only the exact string "1" enables overwrite; the source is checked first, so a
+                // missing source leaves the destination as it was.
+                if (string.Compare(args[2], "1") == 0 && File.Exists(sAzureFilePath))
+                {
+                    File.Delete(sAzureFilePath);
                 }
                 // Reached when overwrite was not requested and the destination exists, since
                 // File.Move fails on an existing target.
@@ -54,11 +54,11 @@ namespace WelviTia
                     Environment.Exit(-12);
                     return -12;
                 }
-                // A bare file name gives an empty directory name, which Directory.CreateDirectory
-                // rejects; the exception yields -10.
-                if (!Directory.Exists(Path.GetDirectoryName(sAzureFilePath)))
+                // The folder is taken from the full path, so a bare file name moves into the
+                // current folder.
+                if (!Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(sAzureFilePath))))
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(sAzureFilePath));
+                    Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(sAzureFilePath)));
                 }
 
                 File.Move(sDOSFilePath, sAzureFilePath);
