@@ -94,7 +94,7 @@ namespace Drarirel.Internal.Notify.Integration
             }
             catch (HttpRequestException ex)
             {
-                throw new NotifyException(ex.InnerException.Message);
+                throw new NotifyException((ex.InnerException ?? ex).Message);
             }
 
             return statusMessage;
