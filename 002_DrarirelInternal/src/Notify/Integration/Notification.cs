@@ -53,7 +53,7 @@ namespace Drarirel.Internal.Notify.Integration
                     // therefore has to end with a slash for "api/notifications" to land under it.
                     // If it does not, the last path segment of the host and the route run
                     // together.
-                    Uri notifyApiURl = new Uri(serviceHost + route);
+                    Uri notifyApiUrl = new Uri(serviceHost + route);
 
                     // The body is serialized exactly once. This same string is both hashed for the
                     // signature and sent as the request content. Serializing again, or changing
@@ -83,13 +83,13 @@ namespace Drarirel.Internal.Notify.Integration
                     // one request because each call builds and disposes its own HttpClient.
                     httpClient.DefaultRequestHeaders.Add("authentication", headerKey + "|" + this.appId + "|" + utcTime);
 
-                    var notfyEndpoint = await httpClient.PostAsync(notifyApiURl, content);
+                    var response = await httpClient.PostAsync(notifyApiUrl, content);
 
                     // The response, whatever its status code, is handed to ExceptionMessage. The
                     // string returned to callers is whatever StatusMessage builds from it.
-                    ExceptionMessage responeMessage = new ExceptionMessage(notfyEndpoint);
+                    ExceptionMessage responseMessage = new ExceptionMessage(response);
 
-                    statusMessage = responeMessage.StatusMessage();
+                    statusMessage = responseMessage.StatusMessage();
                 }
             }
             catch (HttpRequestException ex)
@@ -121,8 +121,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> userList)
         {            
-            // The local name aside, this holds the status message that PostData returns.
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -134,7 +133,7 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
@@ -142,7 +141,7 @@ namespace Drarirel.Internal.Notify.Integration
                 // surfaces to the caller exactly as PostData raised it.
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -150,7 +149,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> userList, Drarirel.Internal.Notify.Contracts.UriLink link)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -161,13 +160,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -175,7 +174,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> usersList, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -186,13 +185,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -201,7 +200,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> usersList, int referanceID)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -212,13 +211,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -227,7 +226,7 @@ namespace Drarirel.Internal.Notify.Integration
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> usersList, string tagText)
         {
             
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -238,13 +237,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -252,7 +251,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> usersList, Drarirel.Internal.Notify.Contracts.UriLink link, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -264,13 +263,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -278,7 +277,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> userList, Drarirel.Internal.Notify.Contracts.UriLink link, int referanceID)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -290,13 +289,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -304,7 +303,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> usersList, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink, int referanceID)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -316,13 +315,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -330,7 +329,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> userList, Drarirel.Internal.Notify.Contracts.UriLink link, string tagText)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -342,13 +341,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -356,7 +355,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> usersList, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink, string tagText)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -368,13 +367,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -382,7 +381,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> userList, int referanceID, string tagText)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -394,13 +393,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -408,7 +407,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> usersList, Drarirel.Internal.Notify.Contracts.UriLink link, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink, int referanceID)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -421,13 +420,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -435,7 +434,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> usersList, Drarirel.Internal.Notify.Contracts.UriLink link, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink, string tagText)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -448,13 +447,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -462,7 +461,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> userList, Drarirel.Internal.Notify.Contracts.UriLink link, int referanceID, string tagText)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -475,13 +474,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -491,7 +490,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> userList, int referanceID, string tagText, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -504,13 +503,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -519,7 +518,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> Send(string title, string message, Procedence procedence, IList<string> userList, int referanceID, string tagText, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink, Drarirel.Internal.Notify.Contracts.UriLink link)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -533,13 +532,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications");
+                statusMessage = await this.PostData(postNot, "api/notifications");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -548,7 +547,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -560,13 +559,13 @@ namespace Drarirel.Internal.Notify.Integration
             {
                 // The route's casing differs from the user route. Whether that matters depends on
                 // how the service matches paths, so it is kept as written.
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -574,7 +573,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, Drarirel.Internal.Notify.Contracts.UriLink link)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -585,13 +584,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -599,7 +598,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -609,13 +608,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -623,7 +622,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, int referanceID)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -633,13 +632,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -647,7 +646,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, string tagText)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -657,13 +656,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -671,7 +670,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, Drarirel.Internal.Notify.Contracts.UriLink link, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -682,13 +681,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -696,7 +695,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, Drarirel.Internal.Notify.Contracts.UriLink link, int referanceID)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -707,13 +706,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -721,7 +720,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink, int referanceID)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -732,13 +731,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -746,7 +745,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, Drarirel.Internal.Notify.Contracts.UriLink link, string tagText)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -757,13 +756,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -771,7 +770,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink, string tagText)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -782,13 +781,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -796,7 +795,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, int referanceID, string tagText)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -808,13 +807,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -822,7 +821,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, Drarirel.Internal.Notify.Contracts.UriLink link, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink, int referanceID)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -835,13 +834,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -849,7 +848,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, Drarirel.Internal.Notify.Contracts.UriLink link, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink, string tagText)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -862,13 +861,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -877,7 +876,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, Drarirel.Internal.Notify.Contracts.UriLink link, int referanceID, string tagText)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -889,13 +888,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -904,7 +903,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, int referanceID, string tagText, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -916,13 +915,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
         /// <summary>
@@ -931,7 +930,7 @@ namespace Drarirel.Internal.Notify.Integration
         /// </summary>
         public async Task<string> SendGlobal(string title, string message, Procedence procedence, int referanceID, string tagText, IList<Drarirel.Internal.Notify.Contracts.ActionLinksHeader> actionLink, Drarirel.Internal.Notify.Contracts.UriLink link)
         {
-            string issueId = "";
+            string statusMessage = "";
 
             PostNotification postNot = new PostNotification();
             postNot.Title = title;
@@ -944,13 +943,13 @@ namespace Drarirel.Internal.Notify.Integration
 
             try
             {
-                issueId = await this.PostData(postNot, "api/notifications/Global");
+                statusMessage = await this.PostData(postNot, "api/notifications/Global");
             }
             catch (Exception)
             {
                 throw;
             }
-            return issueId;
+            return statusMessage;
         }
 
     }
