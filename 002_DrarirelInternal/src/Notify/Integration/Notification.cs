@@ -65,7 +65,6 @@ namespace Drarirel.Internal.Notify.Integration
                     var content = new StringContent(serializedData, Encoding.UTF8, "application/json");
 
                     Encryption encrypt = new Encryption();
-                    string headerKey = string.Empty;
                     // The timestamp is captured once, so the value that is hashed and the value
                     // that is sent in the header are the same string. DateTime.ToString() with no
                     // format uses the current culture. The resulting text therefore depends on the
@@ -75,7 +74,7 @@ namespace Drarirel.Internal.Notify.Integration
                     // and the API key. The key itself is never sent; only the appId goes in the
                     // header. Changing the argument order or any input here changes the hash the
                     // service has to recompute.
-                    headerKey = encrypt.GenerateEncryptedHashKey(utcTime, serializedData, this.apiKey);
+                    string headerKey = encrypt.GenerateEncryptedHashKey(utcTime, serializedData, this.apiKey);
 
                     // The header value is pipe-separated in the order hash, appId, timestamp. For
                     // example, with hash "H", appId "app1" and time "T" the value is "H|app1|T".
@@ -108,9 +107,7 @@ namespace Drarirel.Internal.Notify.Integration
             // authenticate the caller by identity as well as by the signed header.
             httpclienthandler.UseDefaultCredentials = true;
 
-            HttpClient httpClient = new HttpClient(httpclienthandler);                       
-
-            return httpClient;
+            return new HttpClient(httpclienthandler);
         }
 
 

@@ -35,7 +35,7 @@ namespace Drarirel.Internal.NotifyWeb.Contracts
             }
             set
             {
-                _title = (value);
+                _title = value;
             }
         }
 
@@ -47,7 +47,7 @@ namespace Drarirel.Internal.NotifyWeb.Contracts
             }
             set
             {
-                _precedence = (value);
+                _precedence = value;
             }
         }
 
@@ -60,7 +60,7 @@ namespace Drarirel.Internal.NotifyWeb.Contracts
             }
             set
             {
-                _link = (value);
+                _link = value;
             }
         }
 
