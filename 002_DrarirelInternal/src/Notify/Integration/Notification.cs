@@ -102,12 +102,12 @@ namespace Drarirel.Internal.Notify.Integration
 
         private HttpClient CreateHttpClient()
         {
-            HttpClientHandler httpclienthandler = new HttpClientHandler();
+            HttpClientHandler httpClientHandler = new HttpClientHandler();
             // The handler sends the Windows credentials of the running process, so the service can
             // authenticate the caller by identity as well as by the signed header.
-            httpclienthandler.UseDefaultCredentials = true;
+            httpClientHandler.UseDefaultCredentials = true;
 
-            return new HttpClient(httpclienthandler);
+            return new HttpClient(httpClientHandler);
         }
 
 
